@@ -27,4 +27,20 @@ namespace Intuit.Jalrato.Map.Features.QuickBaseApi
 			this.ignoreError = ignoreError ? "1" : null;
 		}
 	}
+
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	public class FieldNameAndValue
+	{
+		[XmlAttribute]
+		public string name;
+		[XmlText]
+		public string value;
+
+		public FieldNameAndValue() { }
+		public FieldNameAndValue(string name, string value)
+		{
+			this.name = name;
+			this.value = value;
+		}
+	}
 }

@@ -29,4 +29,20 @@ namespace Intuit.Jalrato.Map.Features.QuickBaseApi
 			this.update_id = update_id != 0 ? update_id.ToString() : null;
 		}
 	}
+
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	public class FidAndValue
+	{
+		[XmlAttribute]
+		public int fid;
+		[XmlText]
+		public string value;
+
+		public FidAndValue() { }
+		public FidAndValue(int fid, string value)
+		{
+			this.fid = fid;
+			this.value = value;
+		}
+	}
 }

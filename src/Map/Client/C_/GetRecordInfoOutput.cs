@@ -15,4 +15,13 @@ namespace Intuit.Jalrato.Map.Features.QuickBaseApi
 		[XmlElement("field", typeof(FieldData))]
 		public System.Collections.ArrayList field_data_list;
 	}
+
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	public class FieldData
+	{
+		public int fid;
+		public string name;
+		public string type;
+		public string value;
+	}
 }

@@ -11,4 +11,23 @@ namespace Intuit.Jalrato.Map.Features.QuickBaseApi
 		[XmlElement("table")]
 		public TableStructured tableStructured;
 	}
+
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	public class TableStructured
+	{
+		public string name;
+		public string desc;
+		[XmlArrayItem("field")]
+		public FieldStructured[] fields;
+	}
+
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	public class FieldStructured
+	{
+		[XmlAttribute]
+		public int id;
+		[XmlAttribute]
+		public string field_type;
+		public string label;
+	}
 }

@@ -8,4 +8,18 @@ namespace Intuit.Jalrato.Map.Features.QuickBaseApi
 		[XmlElement("databases")]
 		public DBInfoCollection dbInfoCollection;
 	}
+
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	public class DBInfoCollection
+	{
+		[XmlElement("dbinfo")]
+		public DBInfo[] dbInfos;
+	}
+
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	public class DBInfo
+	{
+		public string dbname;
+		public string dbid;
+	}
 }

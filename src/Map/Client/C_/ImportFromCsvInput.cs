@@ -37,7 +37,7 @@ namespace Intuit.Jalrato.Map.Features.QuickBaseApi
 			this.skipfirst = skipfirst ? "1" : null;
 		}
 
-		public string ToXml()
+		public override string ToXml()
 		{
 			string xml = QuickBaseClient.ConvertObjectToXml(this, true);
 			XmlDocument doc = new XmlDocument();

@@ -26,7 +26,7 @@ namespace Intuit.Jalrato.Map.Features.QuickBaseApi
 			this.fid = fid;
 		}
 
-		public string ToXml()
+		public override string ToXml()
 		{
 			string xml = QuickBaseClient.ConvertObjectToXml(this, true);
 			XmlDocument doc = new XmlDocument();
