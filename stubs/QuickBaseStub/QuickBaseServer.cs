@@ -88,7 +88,7 @@ namespace QuickBaseStub
 
 		string Answer(string action, string dbid, XElement request, XElement response)
 		{
-			if (action == "API_GrantedDBs")
+			if (action == "API_GrantedDBs" && dbid == "main")
 			{
 				response.Add(new XElement("databases", tables.Select(t => new XElement("dbinfo",
 					new XElement("dbname", t.Value.element.Element("name").Value), new XElement("dbid", t.Key)))));
