@@ -3,7 +3,7 @@ using System.Linq;
 using Intuit.Jalrato.Map.Core.Tracing;
 using Xunit;
 
-namespace QuickBaseClient.Tests
+namespace Intuit.Jalrato.Map.Features.QuickBaseApi.Tests
 {
 	public class RollingLogTraceListenerTests
 	{
