@@ -97,7 +97,6 @@ namespace QuickBaseStub
 			Table table = tables.GetValueOrDefault(dbid) ?? throw new Failure(32);
 			IEnumerable<XElement> fields = table.element.Element("fields").Elements("field");
 			long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-			table.lastAccessTime = now;
 			Record record;
 			switch (action)
 			{
@@ -229,12 +228,12 @@ namespace QuickBaseStub
 		{
 			public XElement element;
 			public Dictionary<int, Record> records = new Dictionary<int, Record>();
-			public long createdTime, lastModifiedTime, lastRecModTime, lastAccessTime;
+			public long createdTime, lastModifiedTime, lastRecModTime;
 
 			public Table(XElement element)
 			{
 				this.element = element;
-				createdTime = lastModifiedTime = lastRecModTime = lastAccessTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+				createdTime = lastModifiedTime = lastRecModTime = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 			}
 
 			public XElement Field(string fid, string name)
