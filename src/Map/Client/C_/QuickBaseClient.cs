@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
@@ -12,6 +13,7 @@ namespace Intuit.Jalrato.Map.Features.QuickBaseApi
 	public class QuickBaseClient
 	{
 		static HttpClient httpClient = new HttpClient();
+		static ConcurrentDictionary<System.Type, XmlSerializer> serializers = new ConcurrentDictionary<System.Type, XmlSerializer>();
 		string url;
 
 		public QuickBaseClient(string url)
@@ -33,8 +35,7 @@ namespace Intuit.Jalrato.Map.Features.QuickBaseApi
 
 		public T Execute<T>(CommonApiInput input) where T : CommonApiOutput
 		{
-			XmlSerializer serializer = new XmlSerializer(typeof(T), new XmlRootAttribute("qdbapi"));
-			T output = (T)serializer.Deserialize(new StringReader(Execute(input)));
+			T output = (T)Serializer(typeof(T)).Deserialize(new StringReader(Execute(input)));
 			if (output.errcode != 0)
 			{
 				QuickBaseClientTraceSource.Instance.TraceEvent(TraceEventType.Error, output.errcode,
@@ -45,7 +46,6 @@ namespace Intuit.Jalrato.Map.Features.QuickBaseApi
 
 		public static string ConvertObjectToXml(object obj, bool omitXmlDeclaration)
 		{
-			XmlSerializer serializer = new XmlSerializer(obj.GetType(), new XmlRootAttribute("qdbapi"));
 			XmlSerializerNamespaces namespaces = new XmlSerializerNamespaces();
 			namespaces.Add("", "");
 			XmlWriterSettings settings = new XmlWriterSettings();
@@ -53,9 +53,14 @@ namespace Intuit.Jalrato.Map.Features.QuickBaseApi
 			StringWriter writer = new StringWriter();
 			using (XmlWriter xmlWriter = XmlWriter.Create(writer, settings))
 			{
-				serializer.Serialize(xmlWriter, obj, namespaces);
+				Serializer(obj.GetType()).Serialize(xmlWriter, obj, namespaces);
 			}
 			return writer.ToString();
+		}
+
+		static XmlSerializer Serializer(System.Type type)
+		{
+			return serializers.GetOrAdd(type, t => new XmlSerializer(t, new XmlRootAttribute("qdbapi")));
 		}
 	}
 }
