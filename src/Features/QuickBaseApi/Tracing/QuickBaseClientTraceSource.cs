@@ -26,11 +26,11 @@ namespace Intuit.Jalrato.Map.Features.QuickBaseApi.Tracing
 			TraceListener defaultListener = null;
 
 			// where to create/maintain log files
-			string procName = Process.GetCurrentProcess().ProcessName + "QuickBaseClientLog.txt";
+			string fileName = Process.GetCurrentProcess().ProcessName + "QuickBaseClientLog.txt";
 			string commonDataPath = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-			string sourceName = "Intuit" + "\\" + "Common" + "\\" + "QuickBaseClient" + "\\"
-			   + "v" + Assembly.GetExecutingAssembly().GetName().Version.Major + "\\" + "Logs" + "\\" + procName;
-			string pathToFile = Path.Combine(commonDataPath, sourceName);
+			string relativePath = "Intuit" + "\\" + "Common" + "\\" + "QuickBaseClient" + "\\"
+			   + "v" + Assembly.GetExecutingAssembly().GetName().Version.Major + "\\" + "Logs" + "\\" + fileName;
+			string pathToFile = Path.Combine(commonDataPath, relativePath);
 
 			RollingLogTraceListener rollingLogListener = new RollingLogTraceListener(pathToFile);
 			rollingLogListener.Attributes.Add("maxTotalSizeInBytes", "2621440");
